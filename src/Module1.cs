@@ -35,10 +35,10 @@ internal partial class Module1
 	internal static AtexitTable AtexitTableHandle;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+	internal unsafe static void* __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal unsafe static delegate*<void>* __onexitend_app_domain;
+	internal unsafe static void* __onexitend_app_domain;
 
 	[STAThread]
 	[SuppressUnmanagedCodeSecurity]
@@ -49,7 +49,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* _getFiberPtrId();
 
-	[DllImport("msvcr71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcr71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void _amsg_exit(int p0);
@@ -58,1223 +58,1227 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public extern static void __security_init_cookie();
 
-	[DllImport("kernel32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void Sleep(uint p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern static void ThrowModuleLoadException(string p0, global::System.Exception p1);
+	public static void ThrowModuleLoadException(string p0, global::System.Exception p1)
+	{
+		throw new d.ModuleLoadException(p0, p1);
+	}
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void ThrowModuleLoadException(string p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void ReportModuleLoadError();
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern static void ThrowNestedModuleLoadException(global::System.Exception p0, global::System.Exception p1);
+	public static void ThrowNestedModuleLoadException(global::System.Exception p0, global::System.Exception p1)
+	{
+		throw new d.ModuleLoadException("The C++ module failed to load, and undoing the load failed too.\n", p0, p1);
+	}
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern static void RegisterModuleUninitializer(global::System.EventHandler p0);
+	public static void RegisterModuleUninitializer(global::System.EventHandler p0)
+	{
+		AppDomain.CurrentDomain.ProcessExit += p0;
+		AppDomain.CurrentDomain.DomainUnload += p0;
+	}
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void _cexit();
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static void terminate();
 
-	[DllImport("MSVCR80.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static StringObject* ConstructString(StringObject* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyException(std.exception* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static sbyte* GetExceptionMessage(std.exception* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyStdString(std.ap* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbyte* GetStdStringChars(std.ap* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static std.ap* ConstructStdString(std.ap* p0, std.ap* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void delete(void* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static double ceil(double p0);
 
-	[DllImport("highgui110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("highgui110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void cvThreshold(void* p0, void* p1, double p2, double p3, int p4);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void cvCvtColor(void* p0, void* p1, int p2);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CvSize cvGetSize(void* p0);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int SendMessageA(HWND__* p0, uint p1, uint p2, int p3);
 
-	[DllImport("highgui110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("highgui110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void cvReleaseVideoWriter(CvVideoWriter** p0);
 
-	[DllImport("highgui110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("highgui110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int cvWriteFrame(CvVideoWriter* p0, _IplImage* p1);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void cvResize(void* p0, void* p1, int p2);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static _IplImage* cvCreateImage(CvSize p0, int p1, int p2);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void cvReleaseImage(_IplImage** p0);
 
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static _IplImage* cvLoadImage(sbyte* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int _findnext64i32(int p0, _finddata64i32_t* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DeleteArray(void* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int _findfirst64i32(sbyte* p0, _finddata64i32_t* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static sbyte* GetStringText(StringBuffer* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void SetWindowText(CWnd* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void DestroyStringBuffer(StringBuffer* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int EnableControl(CWnd* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int _chdir(sbyte* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void* NewArray(uint p0);
 
-	[DllImport("highgui110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("highgui110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CvVideoWriter* cvCreateVideoWriter(sbyte* p0, int p1, double p2, CvSize p3, int p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyString(StringObject* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static StringObject* ConstructString(StringObject* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void DialogPreInitDialog(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DialogOnCancel(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DialogOnOK(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void DialogOnSetFont(CDialog* p0, CFont* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int DialogOnInitDialog(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int DialogDoModal(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int DialogCreateIndirect(CDialog* p0, DLGTEMPLATE* p1, CWnd* p2, void* p3);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int DialogCreateIndirect(CDialog* p0, void* p1, CWnd* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int DialogCreate(CDialog* p0, sbyte* p1, CWnd* p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static _AFX_OCC_DIALOG_INFO* DialogGetOccDialogInfo(CDialog* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int DialogSetOccDialogInfo(CDialog* p0, _AFX_OCC_DIALOG_INFO* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndCreateControlSite(CWnd* p0, COleControlContainer* p1, COleControlSite** p2, uint p3, _GUID* p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndCreateControlContainer(CWnd* p0, COleControlContainer** p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndIsFrameWnd(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int DialogCheckAutoCenter(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndOnChildNotify(CWnd* p0, uint p1, uint p2, int p3, int* p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void WndPostNcDestroy(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndDefWindowProc(CWnd* p0, uint p1, uint p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndOnWndMsg(CWnd* p0, uint p1, uint p2, int p3, int* p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndWindowProc(CWnd* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndOnAmbientProperty(CWnd* p0, COleControlSite* p1, int p2, tagVARIANT* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int DialogPreTranslateMessage(CDialog* p0, tagMSG* p1);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int EnableWindow(HWND__* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndOnNotify(CWnd* p0, uint p1, int p2, int* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndOnCommand(CWnd* p0, uint p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndOnReflectNotify(CWnd* p0, uint p1, int p2, int* p3);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndCreateAccessibleProxy(CWnd* p0, IAccessibleProxy* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndPutAccName(CWnd* p0, tagVARIANT p1, char* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndPutAccValue(CWnd* p0, tagVARIANT p1, char* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndAccDoDefaultAction(CWnd* p0, tagVARIANT p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndAccHitTest(CWnd* p0, int p1, int p2, tagVARIANT* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndAccNavigate(CWnd* p0, int p1, tagVARIANT p2, tagVARIANT* p3);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndAccLocation(CWnd* p0, int* p1, int* p2, int* p3, int* p4, tagVARIANT p5);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndAccSelect(CWnd* p0, int p1, tagVARIANT p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccDefaultAction(CWnd* p0, tagVARIANT p1, char** p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndGetAccSelection(CWnd* p0, tagVARIANT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndGetAccFocus(CWnd* p0, tagVARIANT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndGetAccKeyboardShortcut(CWnd* p0, tagVARIANT p1, char** p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccHelpTopic(CWnd* p0, char** p1, tagVARIANT p2, int* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndGetAccHelp(CWnd* p0, tagVARIANT p1, char** p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndGetAccState(CWnd* p0, tagVARIANT p1, tagVARIANT* p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccRole(CWnd* p0, tagVARIANT p1, tagVARIANT* p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndGetAccDescription(CWnd* p0, tagVARIANT p1, char** p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndGetAccValue(CWnd* p0, tagVARIANT p1, char** p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndGetAccName(CWnd* p0, tagVARIANT p1, char** p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccChild(CWnd* p0, tagVARIANT p1, IDispatch** p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccChildCount(CWnd* p0, int* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndGetAccParent(CWnd* p0, IDispatch** p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndEnsureStdObj(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void WndSetFlag(CWnd* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndContinueModal(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void WndWinHelp(CWnd* p0, uint p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void WndHtmlHelp(CWnd* p0, uint p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void WndWinHelpInternal(CWnd* p0, uint p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static CScrollBar* WndGetScrollBarCtrl(CWnd* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndOnToolHitTest(CWnd* p0, CPoint p1, tagTOOLINFOA* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void WndCalcWindowRect(CWnd* p0, tagRECT* p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndPreCreateWindow(CWnd* p0, tagCREATESTRUCTA* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndDestroyWindow(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndCreateEx(CWnd* p0, uint p1, sbyte* p2, sbyte* p3, uint p4, int p5, int p6, int p7, int p8, HWND__* p9, HMENU__* p10, void* p11);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndCreateEx(CWnd* p0, uint p1, sbyte* p2, sbyte* p3, uint p4, tagRECT* p5, CWnd* p6, uint p7, void* p8);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndCreate(CWnd* p0, sbyte* p1, sbyte* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CCreateContext* p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void WndPreSubclassWindow(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static IConnectionPoint* CmdGetConnectionHook(CCmdTarget* p0, _GUID* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int CmdGetExtraConnectionPoints(CCmdTarget* p0, CPtrArray* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static IUnknown* CmdGetInterfaceHook(CCmdTarget* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int CmdIsInvokeAllowed(CCmdTarget* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AFX_EVENTSINKMAP* CmdGetEventSinkMap(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AFX_INTERFACEMAP* WndGetInterfaceMap(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static AFX_CONNECTIONMAP* CmdGetConnectionMap(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AFX_DISPMAP* CmdGetDispatchMap(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AFX_OLECMDMAP* CmdGetCommandMap(CCmdTarget* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int CmdGetTypeLib(CCmdTarget* p0, uint p1, ITypeLib** p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CTypeLibCache* CmdGetTypeLibCache(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint CmdGetTypeInfoCount(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int CmdGetDispatchIID(CCmdTarget* p0, _GUID* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int CmdSetFlag(CCmdTarget* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void WndOnFinalRelease(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int DialogOnCmdMsg(CDialog* p0, uint p1, int p2, void* p3, AFX_CMDHANDLERINFO* p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void WndGetWindowText(CWnd* p0, StringObject* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AFX_MSGMAP* GetBaseDialogMessageMap();
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void ConstructStringBuffer(StringBuffer* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void DestroyStatic(CStatic* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CWnd* ConstructWnd(CWnd* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyWnd(CWnd* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CRuntimeClass* StaticGetRuntimeClass(CStatic* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int CmdOnCmdMsg(CCmdTarget* p0, uint p1, int p2, void* p3, AFX_CMDHANDLERINFO* p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static AFX_MSGMAP* WndGetMessageMap(CWnd* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndPreTranslateMessage(CWnd* p0, tagMSG* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int StaticOnChildNotify(CStatic* p0, uint p1, uint p2, int p3, int* p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int WndCheckAutoCenter(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndSetOccDialogInfo(CWnd* p0, _AFX_OCC_DIALOG_INFO* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static _AFX_OCC_DIALOG_INFO* WndGetOccDialogInfo(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int StaticCreate(CStatic* p0, sbyte* p1, uint p2, tagRECT* p3, CWnd* p4, uint p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void StaticDrawItem(CStatic* p0, tagDRAWITEMSTRUCT* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyEdit(CEdit* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static CRuntimeClass* EditGetRuntimeClass(CEdit* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyButton(CButton* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CRuntimeClass* ButtonGetRuntimeClass(CButton* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int ButtonOnChildNotify(CButton* p0, uint p1, uint p2, int p3, int* p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int ButtonCreate(CButton* p0, sbyte* p1, uint p2, tagRECT* p3, CWnd* p4, uint p5);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void ButtonDrawItem(CButton* p0, tagDRAWITEMSTRUCT* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyComboBox(CComboBox* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CRuntimeClass* ComboBoxGetRuntimeClass(CComboBox* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int ComboBoxOnChildNotify(CComboBox* p0, uint p1, uint p2, int p3, int* p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int ComboBoxCreate(CComboBox* p0, uint p1, tagRECT* p2, CWnd* p3, uint p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ComboBoxDrawItem(CComboBox* p0, tagDRAWITEMSTRUCT* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void ComboBoxMeasureItem(CComboBox* p0, tagMEASUREITEMSTRUCT* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int ComboBoxCompareItem(CComboBox* p0, tagCOMPAREITEMSTRUCT* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ComboBoxDeleteItem(CComboBox* p0, tagDELETEITEMSTRUCT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyDialog(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CRuntimeClass* GetRuntimeClass();
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void* @new(uint p0);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int UpdateWindow(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int WndUpdateData(CWnd* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("cv110.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("cv110.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static _IplImage* cvCloneImage(_IplImage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public unsafe extern static int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static std.ap* ConstructStdString(std.ap* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static std.exception* ConstructException(std.exception* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public extern static int __CxxQueryExceptionSize();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public unsafe extern static int __CxxDetectRethrow(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public extern static void _invalid_parameter_noinfo();
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static int _findclose(int p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int AppInitApplication(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static HINSTANCE__* AppLoadLanguageResources(CWinApp* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void AppWinHelp(CWinApp* p0, uint p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void AppHtmlHelp(CWinApp* p0, uint p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void AppWinHelpInternal(CWinApp* p0, uint p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int AppOnDdeCommand(CWinApp* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void AppDoWaitCursor(CWinApp* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int AppDoMessageBox(CWinApp* p0, sbyte* p1, uint p2, uint p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int AppSaveAllModified(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int AppGetRestartFlags(CWinApp* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void AppAddToRecentFileList(CWinApp* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CDocument* AppOpenDocumentFile(CWinApp* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int AppRun(CWinApp* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int AppExitInstance(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void AppDelete(CWinApp* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void ThreadDelete(CWinThread* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CWnd* ThreadGetMainWnd(CWinThread* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int ThreadProcessMessageFilter(CWinThread* p0, int p1, tagMSG* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int AppProcessWndProcException(CWinApp* p0, CException* p1, tagMSG* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int AppRestartInstance(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int ThreadIsIdleMessage(CWinThread* p0, tagMSG* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int AppOnIdle(CWinApp* p0, int p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int ThreadPumpMessage(CWinThread* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int ThreadPreTranslateMessage(CWinThread* p0, tagMSG* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int AppInitInstance(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AFX_INTERFACEMAP* CmdGetInterfaceMap(CCmdTarget* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void CmdOnFinalRelease(CCmdTarget* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CRuntimeClass* AppGetRuntimeClass(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DestroyProgressCtrl(CProgressCtrl* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void AppSetRegistryKey(CWinApp* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void AfxEnableControlContainer(COccManager* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int AppSupportsRestart(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyApp(CWinApp* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CWinApp* ConstructApp(CWinApp* p0, sbyte* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static AFX_MSGMAP* GetBaseAppMessageMap();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void AppOnFileNew(CWinApp* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static int StringReplace(StringObject* p0, sbyte* p1, sbyte* p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int StringFind(StringObject* p0, sbyte* p1, int p2);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void ConcatenateStrings(StringBuffer* p0, sbyte* p1, int p2, sbyte* p3, int p4);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static StringObject* ConstructString(StringObject* p0, ATL.IAtlStringMgr* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static ATL.IAtlStringMgr* GetStringManager(StringObject* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CRuntimeClass* DialogGetRuntimeClass(CDialog* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int GetStringLength(sbyte* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static sbyte* GetStringBuffer(StringBuffer* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int GetStringBufferLength(StringBuffer* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int WndMessageBox(CWnd* p0, sbyte* p1, sbyte* p2, uint p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	public unsafe extern static int atoi(sbyte* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static void DialogOnClose(CDialog* p0);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int GetClientRect(HWND__* p0, tagRECT* p1);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public extern static int GetSystemMetrics(int p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static void DestroyPaintDC(CPaintDC* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CPaintDC* ConstructPaintDC(CPaintDC* p0, CWnd* p1);
 
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int IsIconic(HWND__* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static StringObject* AssignString(StringObject* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("user32", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int PostMessageA(HWND__* p0, uint p1, uint p2, int p3);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static StringObject* FileDialogGetPathName(CFileDialog* p0, StringObject* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static StringObject* FileDialogGetFileName(CFileDialog* p0, StringObject* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int FileDialogDoModal(CFileDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	public unsafe extern static void DestroyFileDialog(CFileDialog* p0);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static CFileDialog* ConstructFileDialog(CFileDialog* p0, int p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5, CWnd* p6, uint p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static StringObject* AssignString(StringObject* p0, StringObject* p1);
 
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static sbyte* _getcwd(sbyte* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	public unsafe extern static AFX_MODULE_STATE* AfxGetModuleState();
 
-	[DllImport("user32.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static HICON__* LoadIconA(HINSTANCE__* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	public unsafe extern static HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static CRuntimeClass* ProgressGetRuntimeClass(CProgressCtrl* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static int ProgressCreate(CProgressCtrl* p0, uint p1, tagRECT* p2, CWnd* p3, uint p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("MSVCR71.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+	[DllImport("MSVCR71.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int ProgressCreateEx(CProgressCtrl* p0, uint p1, uint p2, tagRECT* p3, CWnd* p4, uint p5);
 
-	[DllImport("winmm.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("winmm.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint mmioClose(HMMIO__* p0, uint p1);
 
-	[DllImport("winmm.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("winmm.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe extern static uint mmioAscend(HMMIO__* p0, _MMCKINFO* p1, uint p2);
 
-	[DllImport("winmm.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("winmm.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static int mmioWrite(HMMIO__* p0, sbyte* p1, int p2);
 
-	[DllImport("winmm.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("winmm.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static uint mmioCreateChunk(HMMIO__* p0, _MMCKINFO* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("winmm.dll", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("winmm.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe extern static HMMIO__* mmioOpenA(sbyte* p0, _MMIOINFO* p1, uint p2);
 
