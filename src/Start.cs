@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
 
 /// <summary>
 /// The start: loads the module as the runtime's module initializer does, then does the host
@@ -8,9 +12,18 @@ using System.Collections.Generic;
 /// </summary>
 internal partial class Module1
 {
-	private static readonly Dictionary<string, Func<string[], int>> Jobs = new Dictionary<string, Func<string[], int>>();
+	private static readonly Dictionary<string, Func<string[], int>> Jobs = new Dictionary<string, Func<string[], int>>
+	{
+		["resolution"] = ResolutionJob,
+		["cut"] = CutJob,
+		["reverse"] = ReverseJob,
+	};
 
-	private const string Usage = "usage: Security JOB ARGUMENTS...\njobs:\n";
+	private const string Usage = "usage: Security JOB ARGUMENTS...\njobs:\n"
+		+ "  resolution IMAGE FILMTYPE LONGSTRIP DIRECTION   scan resolution and strip size of a film image\n"
+		+ "  cut FILMTYPE LONGSTRIP PREVIOUS PRESENT [IMAGEPREVIOUS IMAGEPRESENT]   cutting point of two frames\n"
+		+ "  reverse SIGNAL   the signal reversed\n"
+		+ "(LONGSTRIP and DIRECTION are 0 or 1; a signal or profile is a text file, one number a line)\n";
 
 	[STAThread]
 	internal unsafe static int Main(string[] args)
@@ -39,5 +52,91 @@ internal partial class Module1
 		string[] rest = new string[args.Length - 1];
 		Array.Copy(args, 1, rest, 0, rest.Length);
 		return job(rest);
+	}
+
+	/// <summary>resolution IMAGE FILMTYPE LONGSTRIP DIRECTION: dpi across and along, then the strip size in pixels.</summary>
+	private unsafe static int ResolutionJob(string[] args)
+	{
+		if (args.Length != 4)
+		{
+			return RunJob(new string[0]);
+		}
+		IntPtr path = Marshal.StringToHGlobalAnsi(args[0]);
+		_IplImage* image = cvLoadImage((sbyte*)path, 1);
+		Marshal.FreeHGlobal(path);
+		if (image == null)
+		{
+			Console.Error.WriteLine("cannot load image " + args[0]);
+			return 1;
+		}
+		int filmType = int.Parse(args[1], CultureInfo.InvariantCulture);
+		Resolution res = default;
+		Parameters filPar = default;
+		resolution(image, filmType, &res, args[2] == "1", args[3] == "1");
+		filParametersT(filmType, &res, &filPar);
+		cvReleaseImage(&image);
+		Console.WriteLine("dpi across " + *(int*)&res + ", along " + *((int*)&res + 1));
+		Console.WriteLine("strip width " + *(int*)&filPar + ", height " + *((int*)&filPar + 1) + " pixels");
+		return 0;
+	}
+
+	/// <summary>
+	/// cut FILMTYPE LONGSTRIP PREVIOUS PRESENT [IMAGEPREVIOUS IMAGEPRESENT]: the cutting point, from
+	/// the image profiles and sound when the image profiles are given, else from sound alone.
+	/// </summary>
+	private unsafe static int CutJob(string[] args)
+	{
+		if (args.Length != 4 && args.Length != 6)
+		{
+			return RunJob(new string[0]);
+		}
+		int filmType = int.Parse(args[0], CultureInfo.InvariantCulture);
+		int longstrip = int.Parse(args[1], CultureInfo.InvariantCulture);
+		float[] soundPrevious = ReadSignal(args[2]);
+		float[] soundPresent = ReadSignal(args[3]);
+		float[] imagePrevious = args.Length == 6 ? ReadSignal(args[4]) : soundPrevious;
+		float[] imagePresent = args.Length == 6 ? ReadSignal(args[5]) : soundPresent;
+		if (imagePrevious.Length != soundPrevious.Length || imagePresent.Length != soundPresent.Length)
+		{
+			Console.Error.WriteLine("each image profile must be as long as its sound profile");
+			return 1;
+		}
+		Signal_Values signal = default;
+		*(int*)((nint)(&signal) + 24) = soundPresent.Length;
+		*(int*)((nint)(&signal) + 28) = soundPrevious.Length;
+		int cut;
+		fixed (float* present = soundPresent, previous = soundPrevious, imagePresentPointer = imagePresent, imagePreviousPointer = imagePrevious)
+		{
+			cut = args.Length == 6
+				? cuttingPoint(&signal, present, previous, imagePresentPointer, imagePreviousPointer, filmType, longstrip)
+				: cuttingPointSound(&signal, present, previous, filmType, longstrip);
+		}
+		Console.WriteLine("cutting point " + cut);
+		return 0;
+	}
+
+	/// <summary>reverse SIGNAL: the signal as ReverseSignal leaves it, one number a line.</summary>
+	private unsafe static int ReverseJob(string[] args)
+	{
+		if (args.Length != 1)
+		{
+			return RunJob(new string[0]);
+		}
+		float[] signal = ReadSignal(args[0]);
+		fixed (float* values = signal)
+		{
+			ReverseSignal(values, signal.Length);
+		}
+		foreach (float value in signal)
+		{
+			Console.WriteLine(value.ToString("R", CultureInfo.InvariantCulture));
+		}
+		return 0;
+	}
+
+	private static float[] ReadSignal(string path)
+	{
+		return File.ReadAllLines(path).Where(line => line.Trim().Length > 0)
+			.Select(line => float.Parse(line, CultureInfo.InvariantCulture)).ToArray();
 	}
 }

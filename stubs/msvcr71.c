@@ -21,7 +21,7 @@
 /* A block's header keeps its size class; a free block links to the next free one of its class. */
 struct header {
 	uint32_t size_class;
-	uint32_t pad[3];
+	uint32_t unused;
 	struct header *next_free;
 };
 
