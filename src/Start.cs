@@ -17,12 +17,14 @@ internal partial class Module1
 		["resolution"] = ResolutionJob,
 		["cut"] = CutJob,
 		["reverse"] = ReverseJob,
+		["wave"] = WaveJob,
 	};
 
 	private const string Usage = "usage: Security JOB ARGUMENTS...\njobs:\n"
 		+ "  resolution IMAGE FILMTYPE LONGSTRIP DIRECTION   scan resolution and strip size of a film image\n"
 		+ "  cut FILMTYPE LONGSTRIP PREVIOUS PRESENT [IMAGEPREVIOUS IMAGEPRESENT]   cutting point of two frames\n"
 		+ "  reverse SIGNAL   the signal reversed\n"
+		+ "  wave OUT RATE SAMPLES   a 16-bit mono wave file of the samples, closed by CloseWaveFile\n"
 		+ "(LONGSTRIP and DIRECTION are 0 or 1; a signal or profile is a text file, one number a line)\n";
 
 	[STAThread]
@@ -138,5 +140,64 @@ internal partial class Module1
 	{
 		return File.ReadAllLines(path).Where(line => line.Trim().Length > 0)
 			.Select(line => float.Parse(line, CultureInfo.InvariantCulture)).ToArray();
+	}
+
+	/// <summary>
+	/// wave OUT RATE SAMPLES: opens OUT into a wave file object, writes a 16-bit mono PCM 'fmt '
+	/// chunk and the samples into its data chunk, closes it with CloseWaveFile and prints what it wrote.
+	/// </summary>
+	private unsafe static int WaveJob(string[] args)
+	{
+		if (args.Length != 3)
+		{
+			return RunJob(new string[0]);
+		}
+		int rate = int.Parse(args[1], CultureInfo.InvariantCulture);
+		short[] samples = File.ReadAllLines(args[2]).Where(line => line.Trim().Length > 0)
+			.Select(line => short.Parse(line, CultureInfo.InvariantCulture)).ToArray();
+		Plik file = default;
+		byte* wave = (byte*)&file;
+		IntPtr path = Marshal.StringToHGlobalAnsi(args[0]);
+		// MMIO_CREATE | MMIO_WRITE
+		HMMIO__* handle = mmioOpenA((sbyte*)path, null, 0x1001u);
+		Marshal.FreeHGlobal(path);
+		if (handle == null)
+		{
+			Console.Error.WriteLine("cannot open " + args[0]);
+			return 1;
+		}
+		*(int*)(wave + 4) = (int)handle;
+		_MMCKINFO* riff = (_MMCKINFO*)(wave + 28);
+		_MMCKINFO* data = (_MMCKINFO*)(wave + 48);
+		*(uint*)((byte*)riff + 8) = FourCC("WAVE");
+		// MMIO_CREATERIFF
+		mmioCreateChunk(handle, riff, 0x20u);
+		uint* format = stackalloc uint[5] { FourCC("fmt "), 16u, 0u, 0u, 0u };
+		mmioCreateChunk(handle, (_MMCKINFO*)format, 0u);
+		// wFormatTag 1 (PCM), 1 channel, the rate, bytes a second, block align 2, 16 bits.
+		byte* pcm = stackalloc byte[16];
+		*(short*)pcm = 1;
+		*(short*)(pcm + 2) = 1;
+		*(int*)(pcm + 4) = rate;
+		*(int*)(pcm + 8) = rate * 2;
+		*(short*)(pcm + 12) = 2;
+		*(short*)(pcm + 14) = 16;
+		mmioWrite(handle, (sbyte*)pcm, 16);
+		mmioAscend(handle, (_MMCKINFO*)format, 0u);
+		*(uint*)data = FourCC("data");
+		mmioCreateChunk(handle, data, 0u);
+		fixed (short* values = samples)
+		{
+			mmioWrite(handle, (sbyte*)values, samples.Length * 2);
+		}
+		CloseWaveFile(&file);
+		Console.WriteLine("wrote " + args[0] + ": 16-bit mono PCM, " + rate + " Hz, " + samples.Length + " samples; RIFF size "
+			+ *(uint*)((byte*)riff + 4) + ", data size " + *(uint*)((byte*)data + 4));
+		return 0;
+	}
+
+	private static uint FourCC(string code)
+	{
+		return (uint)(code[0] | code[1] << 8 | code[2] << 16 | code[3] << 24);
 	}
 }
