@@ -40,7 +40,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] [NativeCppClass] internal struct COleControlSite { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] [NativeCppClass] internal struct CPaintDC { }
 [StructLayout(LayoutKind.Sequential, Size = 196)] [NativeCppClass] internal struct CPicture2SoundMFCApp { }
-[StructLayout(LayoutKind.Sequential, Size = 3204)] [NativeCppClass] internal struct CPicture2SoundMFCDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 3172)] [NativeCppClass] internal struct CPicture2SoundMFCDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct CPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 84)] [NativeCppClass] internal struct CProgressCtrl { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] [NativeCppClass] internal struct CPtrArray { }
