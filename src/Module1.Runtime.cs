@@ -89,6 +89,7 @@ internal partial class Module1
 			}
 			if (__native_startup_state == __enative_startup_state.__uninitialized)
 			{
+				// The stand-in native libraries have no initializers of their own to run in between.
 				__native_startup_state = __enative_startup_state.__initializing;
 				__native_startup_state = __enative_startup_state.__initialized;
 				cv = true;
