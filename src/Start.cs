@@ -56,12 +56,17 @@ internal partial class Module1
 	{
 		if (args.Length == 0 || !Jobs.TryGetValue(args[0], out Func<string[], int> job))
 		{
-			Console.Error.Write(Usage);
-			return 2;
+			return UsageError();
 		}
 		string[] rest = new string[args.Length - 1];
 		Array.Copy(args, 1, rest, 0, rest.Length);
 		return job(rest);
+	}
+
+	private static int UsageError()
+	{
+		Console.Error.Write(Usage);
+		return 2;
 	}
 
 	/// <summary>resolution IMAGE FILMTYPE LONGSTRIP DIRECTION: dpi across and along, then the strip size in pixels.</summary>
@@ -69,7 +74,7 @@ internal partial class Module1
 	{
 		if (args.Length != 4)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		IntPtr path = Marshal.StringToHGlobalAnsi(args[0]);
 		_IplImage* image = cvLoadImage((sbyte*)path, 1);
@@ -98,7 +103,7 @@ internal partial class Module1
 	{
 		if (args.Length != 4 && args.Length != 6)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		int filmType = int.Parse(args[0], CultureInfo.InvariantCulture);
 		int longstrip = int.Parse(args[1], CultureInfo.InvariantCulture);
@@ -130,7 +135,7 @@ internal partial class Module1
 	{
 		if (args.Length != 1)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		float[] signal = ReadSignal(args[0]);
 		fixed (float* values = signal)
@@ -146,8 +151,13 @@ internal partial class Module1
 
 	private static float[] ReadSignal(string path)
 	{
-		return File.ReadAllLines(path).Where(line => line.Trim().Length > 0)
-			.Select(line => float.Parse(line, CultureInfo.InvariantCulture)).ToArray();
+		return NumberLines(path).Select(line => float.Parse(line, CultureInfo.InvariantCulture)).ToArray();
+	}
+
+	/// <summary>The lines of a text file of numbers, one a line, blank lines left out.</summary>
+	private static IEnumerable<string> NumberLines(string path)
+	{
+		return File.ReadAllLines(path).Where(line => line.Trim().Length > 0);
 	}
 
 	/// <summary>
@@ -158,11 +168,10 @@ internal partial class Module1
 	{
 		if (args.Length != 3)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		int rate = int.Parse(args[1], CultureInfo.InvariantCulture);
-		short[] samples = File.ReadAllLines(args[2]).Where(line => line.Trim().Length > 0)
-			.Select(line => short.Parse(line, CultureInfo.InvariantCulture)).ToArray();
+		short[] samples = NumberLines(args[2]).Select(line => short.Parse(line, CultureInfo.InvariantCulture)).ToArray();
 		Plik file = default;
 		byte* wave = (byte*)&file;
 		IntPtr path = Marshal.StringToHGlobalAnsi(args[0]);
@@ -272,7 +281,7 @@ internal partial class Module1
 	{
 		if (args.Length == 0 || args.Any(click => click != "one" && click != "two" && click != "close"))
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		byte* dialog = OpenDialog(3172u, out CDataExchange* exchange);
 		// The handlers read the boxes' handles at +3036 and +3120: the box objects are at +3004 and +3088.
@@ -315,7 +324,7 @@ internal partial class Module1
 	{
 		if (args.Length != 2 || (args[0] != "0" && args[0] != "1") || (args[1] != "a" && args[1] != "b"))
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		byte* dialog = OpenDialog(1156u, out CDataExchange* exchange);
 		int[] options = { 796, 880, 964, 1048 };
@@ -354,7 +363,7 @@ internal partial class Module1
 	{
 		if (args.Length != 3)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		byte* dialog = OpenDialog(380u, out CDataExchange* exchange);
 		*(int*)(dialog + 368) = int.Parse(args[0], CultureInfo.InvariantCulture);
@@ -373,7 +382,7 @@ internal partial class Module1
 	{
 		if (args.Length != 5)
 		{
-			return RunJob(new string[0]);
+			return UsageError();
 		}
 		byte* dialog = OpenDialog(552u, out CDataExchange* exchange);
 		*(int*)(dialog + 200) = int.Parse(args[0], CultureInfo.InvariantCulture);
