@@ -113,11 +113,11 @@ internal partial class Module1
 	internal unsafe static void mt()
 	{
 		CleanupProgress = d.Progress.State.Started;
-		fixed (AtexitTable* table = &AtexitTableHandle)
+		if (ExitTableHandle() is GCHandle handle)
 		{
-			if (nf())
+			handle.Free();
+			fixed (AtexitTable* table = &AtexitTableHandle)
 			{
-				((GCHandle)GetHandleValue(table)).Free();
 				*(int*)table = 0;
 			}
 		}
@@ -131,11 +131,17 @@ internal partial class Module1
 	}
 
 	/// <summary>The exit table is there: its handle holds the lock that guards the exit lists.</summary>
-	internal unsafe static bool nf()
+	internal static bool nf()
+	{
+		return ExitTableHandle() != null;
+	}
+
+	/// <summary>The exit table's GC handle, or null when there is none.</summary>
+	private unsafe static ValueType ExitTableHandle()
 	{
 		fixed (AtexitTable* table = &AtexitTableHandle)
 		{
-			return GetHandleValue(table) != null;
+			return GetHandleValue(table);
 		}
 	}
 
@@ -150,25 +156,22 @@ internal partial class Module1
 	/// <summary>Appends a function to the domain's exit list. It returns -1 when there is no list.</summary>
 	internal unsafe static int _atexit_m_appdomain(delegate*<void> function)
 	{
-		if (!nf())
+		if (!(ExitTableHandle() is GCHandle handle))
 		{
 			return -1;
 		}
-		fixed (AtexitTable* table = &AtexitTableHandle)
+		lock (handle.Target)
 		{
-			lock (((GCHandle)GetHandleValue(table)).Target)
+			if (__onexitbegin_app_domain == null)
 			{
-				if (__onexitbegin_app_domain == null)
-				{
-					return -1;
-				}
-				// The block is sized to the entries it holds, whatever the pointer size.
-				long count = (void**)__onexitend_app_domain - (void**)__onexitbegin_app_domain;
-				void** begin = (void**)Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_app_domain, (IntPtr)((count + 1) * sizeof(void*)));
-				begin[count] = function;
-				__onexitbegin_app_domain = begin;
-				__onexitend_app_domain = begin + count + 1;
+				return -1;
 			}
+			// The block is sized to the entries it holds, whatever the pointer size.
+			long count = (void**)__onexitend_app_domain - (void**)__onexitbegin_app_domain;
+			void** begin = (void**)Marshal.ReAllocHGlobal((IntPtr)__onexitbegin_app_domain, (IntPtr)((count + 1) * sizeof(void*)));
+			begin[count] = function;
+			__onexitbegin_app_domain = begin;
+			__onexitend_app_domain = begin + count + 1;
 		}
 		return 0;
 	}
