@@ -2355,7 +2355,7 @@ internal partial class Module1
 		{
 			presentWindow[i] = (float)(presentWindow[i] - (double)average);
 		}
-		float* fineCorrelation = xcorr(previousWindow, windowLength, presentWindow, windowLength);
+		float* fineCorrelation = xcorr(presentWindow, windowLength, previousWindow, windowLength);
 		peak = maxValue(fineCorrelation, 1, (int)*fineCorrelation);
 		double fineCount = *fineCorrelation;
 		for (int i = 0; (float)i < fineCount; i++)
@@ -2481,7 +2481,7 @@ internal partial class Module1
 		{
 			presentWindow[i] = (float)(presentWindow[i] - (double)average);
 		}
-		float* fineCorrelation = xcorr(previousWindow, windowLength, presentWindow, windowLength);
+		float* fineCorrelation = xcorr(presentWindow, windowLength, previousWindow, windowLength);
 		peak = maxValue(fineCorrelation, 1, (int)*fineCorrelation);
 		double fineCount = *fineCorrelation;
 		// The scan starts at 1, so the header slot holding the lag count is never taken for a

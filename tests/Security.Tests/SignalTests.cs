@@ -106,17 +106,23 @@ public unsafe class SignalTests
 		string present = SignalFile("present.txt", sound.Skip(400).ToArray());
 
 		Assert.Equal("cutting point 400\n", Start.Run("cut", "1", "0", previous, present).Output);
+		Assert.Equal("cutting point 400\n", Start.Run("cut", "1", "0", previous, present, previous, present).Output);
+	}
 
-		// With image profiles the start hands cuttingPoint the profiles and lengths as given.
+	[Fact]
+	public void FineStageBringsAnOffCoarseOffsetBackOnALongType3Strip()
+	{
+		// Smooth enough that the coarse match on long type 3 strips lands 4 or 5 samples short of 850.
+		float[] sound = Enumerable.Range(0, 1850).Select(i => (float)(100 * Math.Sin(0.02 * i) + 60 * Math.Sin(0.07 * i + 1) + 30 * Math.Sin(0.2 * i) + 10 * Math.Sin(0.37 * i * i))).ToArray();
 		int* signal = stackalloc int[8];
-		signal[6] = 600;
-		signal[7] = 600;
-		int expected;
-		fixed (float* previousSound = sound, presentSound = &sound[400])
+		signal[6] = 1000;
+		signal[7] = 1000;
+
+		fixed (float* previous = sound, present = &sound[850])
 		{
-			expected = Module1.cuttingPoint((Signal_Values*)signal, presentSound, previousSound, presentSound, previousSound, 1, 0);
+			Assert.Equal(850, Module1.cuttingPointSound((Signal_Values*)signal, present, previous, 3, 1));
+			Assert.Equal(850, Module1.cuttingPoint((Signal_Values*)signal, present, previous, present, previous, 3, 1));
 		}
-		Assert.Equal("cutting point " + expected + "\n", Start.Run("cut", "1", "0", previous, present, previous, present).Output);
 	}
 
 	[Fact]
