@@ -2028,7 +2028,7 @@ internal partial class Module1
 		*result = lagCount;
 		for (int lag = 0; lag < lagCount; lag++)
 		{
-			for (int j = 1; j < length - 1; j++)
+			for (int j = 0; j < length; j++)
 			{
 				result[lag + 1] = (float)((double)paddedA[j] * (double)shifted[lag + j] + result[lag + 1]);
 			}
@@ -2062,7 +2062,7 @@ internal partial class Module1
 		{
 			profile = meanValue(reimg, 1, width - skip, 1, height, 3, up: false);
 		}
-		float peak = maxValue(profile, 0, height);
+		float peak = Math.Max(*profile, maxValue(profile, 1, height));
 		// The profile is scaled to its peak, so the edges found below do not depend on brightness.
 		// The last entry is not scaled.
 		for (int i = 0; i < height - 1; i++)
@@ -2107,10 +2107,10 @@ internal partial class Module1
 		}
 		*(int*)((nint)res + 0) = horizontal;
 		// Two edges are searched for in neighbouring bands of equal length: a fifth of the height
-		// for long strips, otherwise half.
+		// for long strips, otherwise half, and neither reaches past the end of slope.
 		int stripLength = longstrip ? height / 5 : height / 2;
 		float firstEdge = minValue(slope, 1, stripLength - 1);
-		float secondEdge = minValue(slope, stripLength, stripLength * 2);
+		float secondEdge = minValue(slope, stripLength, Math.Min(stripLength * 2, height - 1));
 		int firstIndex = 0;
 		// When the same minimum occurs more than once, the last match is kept.
 		for (int i = 0; i < stripLength; i++)
@@ -2121,7 +2121,7 @@ internal partial class Module1
 			}
 		}
 		int secondIndex = 0;
-		for (int i = stripLength; i < stripLength * 2; i++)
+		for (int i = stripLength; i < Math.Min(stripLength * 2, height - 1); i++)
 		{
 			if (slope[i] == secondEdge)
 			{
@@ -2311,9 +2311,8 @@ internal partial class Module1
 		{
 			if (correlation[i] == peak)
 			{
-				// The last index that equals the peak wins. The +1 turns a correlation slot back
-				// into a lag.
-				peakIndex = i + 1;
+				// The last index that equals the peak wins.
+				peakIndex = i;
 			}
 		}
 		// Taking away the longer length turns the lag into a start offset in the previous sound.
@@ -2444,8 +2443,6 @@ internal partial class Module1
 				break;
 			}
 		}
-		// No +1 is added to the peak index here, so the offset is one less than cuttingPoint would
-		// give for the same slot.
 		int offset = peakIndex - longest;
 		DeleteArray(correlation);
 		int windowLength = 0;

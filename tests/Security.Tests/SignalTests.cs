@@ -107,6 +107,13 @@ public unsafe class SignalTests
 
 		Assert.Equal("cutting point 400\n", Start.Run("cut", "1", "0", previous, present).Output);
 		Assert.Equal("cutting point 400\n", Start.Run("cut", "1", "0", previous, present, previous, present).Output);
+
+		// Two sines on a long type 3 strip: a correlation that leaves out end samples, or a coarse lag one past, lands off 850.
+		float[] sines = Enumerable.Range(0, 1850).Select(i => (float)(100 * Math.Sin(0.05 * i) + 50 * Math.Sin(0.2 * i + 1))).ToArray();
+		previous = SignalFile("previous.txt", sines.Take(1000).ToArray());
+		present = SignalFile("present.txt", sines.Skip(850).ToArray());
+		Assert.Equal("cutting point 850\n", Start.Run("cut", "3", "1", previous, present).Output);
+		Assert.Equal("cutting point 850\n", Start.Run("cut", "3", "1", previous, present, previous, present).Output);
 	}
 
 	[Fact]
@@ -159,6 +166,22 @@ public unsafe class SignalTests
 		FreeImage(image);
 	}
 
+	[Fact]
+	public void ResolutionOfAnEvenHeightReadsNoSlopeEntryPastItsEnd()
+	{
+		// Frames scanned one after another: the heap hands the first frame's slope block, with a
+		// falling edge at entry 1599, to the third frame's slope, whose 1599 entries end there.
+		int* res = stackalloc int[2];
+		foreach (var (height, edge1, edge2) in new[] { (1801, 1599, 1700), (1201, 300, 800), (1600, 300, 1000) })
+		{
+			_IplImage* image = MakeImage(4, height, (column, row, channel) => (byte)(row <= edge1 ? 200 : row <= edge2 ? 100 : 50));
+			Module1.resolution(image, 1, (Resolution*)res, false, direction: true);
+			FreeImage(image);
+		}
+
+		Assert.Equal(900, res[1]);
+	}
+
 	[Theory]
 	[InlineData(1, 170, 680)]
 	[InlineData(2, 180, 680)]
@@ -184,8 +207,8 @@ public unsafe class SignalTests
 		float* first = Module1.xcorr(longer, 4, shorter, 2);
 		float* second = Module1.xcorr(shorter, 2, longer, 4);
 
-		Assert.Equal(new float[] { 7, 0, 3, 8, 4, 0, 0, 0 }, Floats(first, 8));
-		Assert.Equal(new float[] { 7, 0, 0, 2, 4, 6, 8, 0 }, Floats(second, 8));
+		Assert.Equal(new float[] { 7, 4, 11, 8, 5, 2, 0, 0 }, Floats(first, 8));
+		Assert.Equal(new float[] { 7, 0, 0, 2, 5, 8, 11, 4 }, Floats(second, 8));
 		Assert.Equal(new float[] { 1, 2 }, Floats(shorter, 2));
 		Module1.DeleteArray(first);
 		Module1.DeleteArray(second);
