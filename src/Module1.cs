@@ -2110,7 +2110,8 @@ internal partial class Module1
 		// for long strips, otherwise half, and neither reaches past the end of slope.
 		int stripLength = longstrip ? height / 5 : height / 2;
 		float firstEdge = minValue(slope, 1, stripLength - 1);
-		float secondEdge = minValue(slope, stripLength, Math.Min(stripLength * 2, height - 1));
+		int secondStop = Math.Min(stripLength * 2, height - 1);
+		float secondEdge = minValue(slope, stripLength, secondStop);
 		int firstIndex = 0;
 		// When the same minimum occurs more than once, the last match is kept.
 		for (int i = 0; i < stripLength; i++)
@@ -2121,7 +2122,7 @@ internal partial class Module1
 			}
 		}
 		int secondIndex = 0;
-		for (int i = stripLength; i < Math.Min(stripLength * 2, height - 1); i++)
+		for (int i = stripLength; i < secondStop; i++)
 		{
 			if (slope[i] == secondEdge)
 			{
