@@ -58,7 +58,7 @@ internal partial class Module1
 	/// The load steps, in order. Each helper stores its own failure text before it acts, so a
 	/// step that throws surfaces with that text.
 	/// </summary>
-	internal unsafe static void mq(d.LanguageSupport* languageSupport)
+	internal unsafe static void RunLoadSteps(d.LanguageSupport* languageSupport)
 	{
 		ResetCleanupProgress();
 		InitProgress = d.Progress.State.Started;
@@ -79,7 +79,7 @@ internal partial class Module1
 	/// Sets up the default domain: starts the native side once per process, then the process-wide
 	/// exit list. A native start that another caller has begun and not finished is a conflict.
 	/// </summary>
-	internal static void mc()
+	internal static void InitializeDefaultAppDomain()
 	{
 		if (ma() && !cr)
 		{

@@ -1357,13 +1357,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The failure text goes into the GC handle before mc() runs, so a load exception raised later
+	/// The failure text is set before InitializeDefaultAppDomain runs, so a load exception raised later
 	/// can read it back with GetGcHandleTarget.
 	/// </summary>
 	internal unsafe static void ReportAppDomainInitFailure(d.LanguageSupport* languageSupport)
 	{
 		SetGcHandleTarget((NativeHandleSlot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		mc();
+		InitializeDefaultAppDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -1459,7 +1459,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			// The generic message is set first. If mq throws before setting anything more
+			// The generic message is set first. If RunLoadSteps throws before setting anything more
 			// specific, the load exception still carries text.
 			SetGcHandleTarget((NativeHandleSlot*)languageSupport, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
@@ -1474,7 +1474,7 @@ internal partial class Module1
 				Interlocked.Increment(ref cs);
 				incremented = true;
 			}
-			mq(languageSupport);
+			RunLoadSteps(languageSupport);
 		}
 		catch (Exception exception)
 		{
